@@ -11,11 +11,9 @@ public class ControlPlayer : MonoBehaviour {
 
 	void Update () {
 		if(Input.touchCount > 0){
-			// Each pass reads touch 0, so the first finger's delta is applied once per active
-			// touch.
 			for(int i=0;i<Input.touchCount;i++){
-				Vector2 p = Input.GetTouch(0).deltaPosition;
-				if (Input.GetTouch(0).phase == TouchPhase.Moved) {
+				Vector2 p = Input.GetTouch(i).deltaPosition;
+				if (Input.GetTouch(i).phase == TouchPhase.Moved) {
 					UpDown(p.y);
 					LeftRight(p.x);
 					

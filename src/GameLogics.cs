@@ -220,9 +220,8 @@ public class GameLogics : MonoBehaviour {
 						MT.AddBar("MeatPl", _Meat, _Meat);
 						MT.AddBar("MousePl", -5, 0);
 					}			
-				    // Weight grows once per MenuInt found, so three labels add three times 0.0003.
+				    catWeight += 0.0003f;
 				    foreach (MenuInt MI in MIs) {
-				       	catWeight += 0.0003f;
 					    MI.CntWeight("Weight", catWeight);
 				    }
 					animation.Play("meal");
@@ -241,9 +240,9 @@ public class GameLogics : MonoBehaviour {
 						MT.AddBar("MeatPl", _Milk, _Milk);
 						MT.AddBar("MousePl", -8, 0);
 					}			
+					catWeight += 0.0005f;
 					foreach (MenuInt MI in MIs) {
 						Debug.Log(PlayerPrefs.GetFloat(idGamePrefab + "EnergyPl") + " Energy");
-						catWeight += 0.0005f;
 						MI.CntWeight("Weight", catWeight);
 					}
 					animation.Play("idle2");
@@ -262,8 +261,8 @@ public class GameLogics : MonoBehaviour {
 						MT.AddBar("MeatPl", _Fish, _Fish);
 						MT.AddBar("MousePl", -55, 0);
 					}			
+					catWeight += 0.0009f;
 					foreach (MenuInt MI in MIs) {
-						catWeight += 0.0009f;
 						MI.CntWeight("Weight", catWeight);
 					}
 					animation.Play("fish");
@@ -288,16 +287,17 @@ public class GameLogics : MonoBehaviour {
 				Debug.Log(btnName);
 				break;
 			case "Toilet":
+				cntMoney += 10;
 				foreach (MenuInt MI in MIs) {
-					// The assignment inside the call adds 10 coins per MenuInt, not once.
-					MI.CntInt("Money", cntMoney += 10);
+					MI.CntInt("Money", cntMoney);
 				}
 				smoke.SetActive(false);
 				Debug.Log(btnName);
 				break;
 			case "Money":
+				cntMoney += 5;
 				foreach (MenuInt MI in MIs) {
-					MI.CntInt("Money", cntMoney += 5);
+					MI.CntInt("Money", cntMoney);
 				}
 				moneyBtn.SetActive(false);
 				Debug.Log(btnName);

@@ -247,14 +247,13 @@ public class ShopScript : MonoBehaviour {
 		if(Input.touchCount == 0 && !downMouse){
 			downMouse = false;
 		}
-		// Each touch checks touch 0's phase, so only the first finger counts, and a release opens
-		// whatever lies under the pointer.
+		// A release of any finger opens whatever lies under the pointer.
 		if(Input.touchCount > 0){
 			for(int i =0; i< Input.touchCount; i++){
-				if(Input.GetTouch(0).phase == TouchPhase.Began){
+				if(Input.GetTouch(i).phase == TouchPhase.Began){
 					downMouse = true;
 				}
-				if(Input.GetTouch(0).phase == TouchPhase.Ended){
+				if(Input.GetTouch(i).phase == TouchPhase.Ended){
 					downMouse = false;
 					// BtnShop casts from Input.mousePosition, which Unity maps to the touch
 					// position on mobile.
