@@ -13,7 +13,9 @@ public static class Program
         Open(args.Length > 0 ? args[0] : "Lobby");
         string line;
         while ((line = Console.ReadLine()) != null && line.Trim() != "quit")
-            if (line.Trim() != "") Do(line);
+            if (line.Trim() != "")
+                try { Do(line); }
+                catch (Exception e) { Console.WriteLine(e.Message); }
     }
 
     /// <summary>Loads the scene by name and runs its first frame.</summary>

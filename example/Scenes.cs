@@ -2,6 +2,7 @@
 // their objects, with the inspector values that ../../shared/design.md lists ("Scenes").
 // Positions of tappable objects are screen pixels (origin bottom left), the camera at the origin.
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 
 public static class Scenes
@@ -9,9 +10,9 @@ public static class Scenes
     public static void Register()
     {
         Engine.scenes.Clear();
-        Engine.scenes.Add(new System.Collections.Generic.KeyValuePair<string, Action>("Lobby", Lobby));
-        Engine.scenes.Add(new System.Collections.Generic.KeyValuePair<string, Action>("Game", Game));
-        Engine.scenes.Add(new System.Collections.Generic.KeyValuePair<string, Action>("Shop", Shop));
+        Engine.scenes.Add(new KeyValuePair<string, Action>("Lobby", Lobby));
+        Engine.scenes.Add(new KeyValuePair<string, Action>("Game", Game));
+        Engine.scenes.Add(new KeyValuePair<string, Action>("Shop", Shop));
     }
 
     static GameObject Make(string name, GameObject parent = null, bool active = true)
