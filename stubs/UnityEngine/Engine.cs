@@ -166,13 +166,8 @@ namespace UnityEngine
             string key = b.GetType().FullName + "." + method + "/" + args.Length;
             MethodInfo m;
             if (!methods.TryGetValue(key, out m))
-            {
-                m = null;
-                for (Type t = b.GetType(); t != null && m == null; t = t.BaseType)
-                    foreach (MethodInfo candidate in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                        if (candidate.Name == method && candidate.GetParameters().Length == args.Length) m = candidate;
-                methods[key] = m;
-            }
+                methods[key] = m = Array.Find(b.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic),
+                    c => c.Name == method && c.GetParameters().Length == args.Length);
             if (m == null) return false;
             ParameterInfo[] ps = m.GetParameters();
             var values = new object[args.Length];
