@@ -1,5 +1,5 @@
 // The host's part of the scenes that Unity keeps in its scene files: the project's scripts on
-// their objects, with the inspector values that ../../shared/design.md lists ("Scenes").
+// their objects, with the inspector values.
 // Positions of tappable objects are screen pixels (origin bottom left), the camera at the origin.
 using System;
 using System.Collections.Generic;
