@@ -16,6 +16,7 @@ public class MenuTxr : MonoBehaviour {
     float bar = 100;
     DateTime estDay;
     int cntDay, cntMoney;
+    bool dayPaid;
     public string idGamePrefab = "2";//idGame
 
     void Start() {
@@ -24,7 +25,7 @@ public class MenuTxr : MonoBehaviour {
 			AddBar("EnergyPl", 100, 0);
 		}
 		if (!PlayerPrefs.HasKey(idGamePrefab + "MeatPl")) {
-			AddBar("MeatPl", 50, 0);
+			AddBar("MeatPl", -50, 0);
 		}
         if (PlayerPrefs.HasKey(idGamePrefab + LB.ToString())) {
             bar = PlayerPrefs.GetFloat(idGamePrefab + LB.ToString());
@@ -35,10 +36,13 @@ public class MenuTxr : MonoBehaviour {
                 // even after minutes.
                 cntDay = (DateTime.Now.Date - estDay.Date).Days;
                 Debug.LogError(cntDay + "  cntDay  " + estDay + "  now " + DateTime.Now.Day + " Нужно переписать добавление денег");
-                // The 50-coin and 0.005 weight bonus runs once for each bar object that sees a day
-                // change, not once per day.
+                // The 50-coin and 0.005 weight bonus runs once, for the first bar object that sees a
+                // day change.
                 if (cntDay != 0) {
-                    if (PlayerPrefs.HasKey(idGamePrefab + "Money")) {
+                    if (!dayPaid && PlayerPrefs.HasKey(idGamePrefab + "Money")) {
+                        foreach (MenuTxr MT in FindObjectsOfType(typeof(MenuTxr)) as MenuTxr[]) {
+                            MT.dayPaid = true;
+                        }
                         cntMoney = PlayerPrefs.GetInt(idGamePrefab + "Money");
                         cntMoney += 50;
                         PlayerPrefs.SetInt(idGamePrefab + "Money", cntMoney);
@@ -85,8 +89,8 @@ public class MenuTxr : MonoBehaviour {
 		Debug.LogError(_name + "   " + bar + "    " + _bar); 
         if (_name == LB.ToString()) {
             Debug.Log(_name + "   " + bar + "    " + _bar);
-            // A full bar ignores positive deltas and also keeps its old timestamp.
-            if (bar != 100 || _bar < 0) {
+            // A saved full bar ignores positive deltas and also keeps its old timestamp.
+            if (bar != 100 || _bar < 0 || !PlayerPrefs.HasKey(idGamePrefab + _name)) {
                 bar += _bar;
                 if (bar > 100) {//жесткие ограничения для линий
                     bar = 100;

@@ -7,8 +7,8 @@ public class Money : MonoBehaviour {
 	void Start() {
 		if (PlayerPrefs.HasKey("TimeGame")) {
 			estTime = DateTime.Parse(PlayerPrefs.GetString("TimeGame"));
-			// Only hour-of-day values are compared, so the date and minutes are ignored.
-			cntTime = DateTime.Now.Hour - estTime.Hour;
+			// Whole hours since the saved stamp, across days.
+			cntTime = (int)(DateTime.Now - estTime).TotalHours;
 			if (cntTime > 0) {
 				money.SetActive(true);
 			}

@@ -321,7 +321,15 @@ public class ShopScript : MonoBehaviour {
 				SelectBay();
 				break;
 				
+			// Apply keeps the owned item shown as the choice restored when the shop closes.
 			case "Apply":
+				if(nameProdukt == "wall") wallClose = cntProdukt;
+				if(nameProdukt == "floor") floorClose = cntProdukt;
+				if(nameProdukt == "carpet") carpetClose = cntProdukt;
+				if(nameProdukt == "hat") hatClose = cntProdukt;
+				if(nameProdukt == "collar") collarClose = cntProdukt;
+				if(nameProdukt == "catSkin") catSkinClose = cntProdukt;
+				if(nameProdukt == "play") playClose = cntProdukt;
 			for(int i = 0; i < shopVis.Length; i++){
 				shopVis[i].SetActive(false);
 			}

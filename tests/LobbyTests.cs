@@ -78,14 +78,15 @@ public class LobbyTests : Play
         Open("Lobby", ("Money", 100), ("MeatPl", 50f), ("MeatPlTime", Yesterday), ("MousePl", 80f), ("MousePlTime", Yesterday));
         Assert.Equal(20, Bar("MeatBar"));
         Assert.Equal(40, Bar("MoodBar"));
-        // Each bar that sees the new day pays 50.
-        Assert.Equal("200", Text("MoneyLabel"));
+        // The day's 50 coins are paid once, however many bars see the new day.
+        Assert.Equal("150", Text("MoneyLabel"));
     }
 
     [Fact]
     public void BarsStayWithinZeroAndHundredAndAFullBarIgnoresGains()
     {
         Open("Lobby", ("MeatPl", 90f));
+        Assert.Equal(100, PlayerPrefs.GetFloat("EnergyPl"));
         Do("send MeatBar AddBar MeatPl 50 0");
         Assert.Equal(100, Bar("MeatBar"));
         PlayerPrefs.SetString("MeatPlTime", "kept");
@@ -157,6 +158,8 @@ public class LobbyTests : Play
         Do("send Cat Toilet", "send Cat Money");
         Assert.False(Active("Smoke"));
         Assert.False(Active("MoneyBtn"));
+        Open("Lobby", ("TimeGame", Yesterday));
+        Assert.True(Active("MoneyBtn"));
     }
 
     [Fact]

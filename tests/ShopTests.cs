@@ -31,6 +31,8 @@ public class ShopTests : Play
         Assert.False(Active("ShopPanel"));
         Assert.Equal("wall1", Texture("Wall"));
         Assert.Equal(1, PlayerPrefs.GetInt("wall"));
+        Do("tap Shop", "tap buy1-b1", "tap 1_0", "tap Apply", "tap Shop", "tap shopClose");
+        Assert.Equal("wall0", Texture("Wall"));
     }
 
     [Fact]
