@@ -229,14 +229,14 @@ public class ShopScript : MonoBehaviour {
 		// the shop.
 		if(Input.GetKeyDown(KeyCode.Escape) && Application.loadedLevelName == "Lobby"){
 			
-			SelectWall("wall", wallClose);
-			SelectWall("floor", floorClose);
-			SelectWall("carpet", carpetClose);
-			SelectWall("hat", hatClose);
-			SelectWall("collar", collarClose);
-			SelectWall("catSkin", catSkinClose);
+			SelectProdukt("wall", wallClose);
+			SelectProdukt("floor", floorClose);
+			SelectProdukt("carpet", carpetClose);
+			SelectProdukt("hat", hatClose);
+			SelectProdukt("collar", collarClose);
+			SelectProdukt("catSkin", catSkinClose);
 			// The game choice always resets to index 0 on close, not to playClose.
-			SelectWall("play", 0);
+			SelectProdukt("play", 0);
 			
 			for(int i = 0; i < shopVis.Length; i++){
 				shopVis[i].SetActive(false);
@@ -302,15 +302,15 @@ public class ShopScript : MonoBehaviour {
 				break;
 
 			// Closing reapplies the saved choices, which also writes them back to PlayerPrefs
-			// through SelectWall.
+			// through SelectProdukt.
 			case "shopClose":
-				SelectWall("wall", wallClose);
-				SelectWall("floor", floorClose);
-				SelectWall("carpet", carpetClose);
-				SelectWall("hat", hatClose);
-				SelectWall("collar", collarClose);
-				SelectWall("catSkin", catSkinClose);
-				SelectWall("play", 0);
+				SelectProdukt("wall", wallClose);
+				SelectProdukt("floor", floorClose);
+				SelectProdukt("carpet", carpetClose);
+				SelectProdukt("hat", hatClose);
+				SelectProdukt("collar", collarClose);
+				SelectProdukt("catSkin", catSkinClose);
+				SelectProdukt("play", 0);
 
 				for(int i = 0; i < shopVis.Length; i++){
 					shopVis[i].SetActive(false);
@@ -411,243 +411,243 @@ public class ShopScript : MonoBehaviour {
 
 
 			case "1_0":
-				SelectWall("wall", 0);
+				SelectProdukt("wall", 0);
 				break;
 				
 			case "1_1":
-				SelectWall("wall", 1);
+				SelectProdukt("wall", 1);
 				break;
 				
 			case "1_2":
-				SelectWall("wall", 2);
+				SelectProdukt("wall", 2);
 				break;
 				
 			case "1_3":
-				SelectWall("wall", 3);
+				SelectProdukt("wall", 3);
 				break;
 				
 			case "1_4":
-				SelectWall("wall", 4);
+				SelectProdukt("wall", 4);
 				break;
 				
 			case "1_5":
-				SelectWall("wall", 5);
+				SelectProdukt("wall", 5);
 				break;
 				
 			case "1_6":
-				SelectWall("wall", 6);
+				SelectProdukt("wall", 6);
 				break;
 				
 			case "1_7":
-				SelectWall("wall", 7);
+				SelectProdukt("wall", 7);
 				break;
 				
 			case "1_8":
-				SelectWall("wall", 8);
+				SelectProdukt("wall", 8);
 				break;
 				
 			case "2_0":
-				SelectWall("floor", 0);
+				SelectProdukt("floor", 0);
 				break;
 				
 			case "2_1":
-				SelectWall("floor", 1);
+				SelectProdukt("floor", 1);
 				break;
 				
 			case "2_2":
-				SelectWall("floor", 2);
+				SelectProdukt("floor", 2);
 				break;
 				
 			case "2_3":
-				SelectWall("floor", 3);
+				SelectProdukt("floor", 3);
 				break;
 				
 			case "2_4":
-				SelectWall("floor", 4);
+				SelectProdukt("floor", 4);
 				break;
 				
 			case "2_5":
-				SelectWall("floor", 5);
+				SelectProdukt("floor", 5);
 				break;
 				
 			case "3_0":
-				SelectWall("carpet", 0);
+				SelectProdukt("carpet", 0);
 				break;
 				
 			case "3_1":
-				SelectWall("carpet", 1);
+				SelectProdukt("carpet", 1);
 				break;
 				
 			case "3_2":
-				SelectWall("carpet", 2);
+				SelectProdukt("carpet", 2);
 				break;
 				
 			case "3_3":
-				SelectWall("carpet", 3);
+				SelectProdukt("carpet", 3);
 				break;
 				
 			case "3_4":
-				SelectWall("carpet", 4);
+				SelectProdukt("carpet", 4);
 				break;
 				
 			case "3_5":
-				SelectWall("carpet", 5);
+				SelectProdukt("carpet", 5);
 				break;
 				
 			case "3_6":
-				SelectWall("carpet", 6);
+				SelectProdukt("carpet", 6);
 				break;
 				
 			case "3_7":
-				SelectWall("carpet", 7);
+				SelectProdukt("carpet", 7);
 				break;
 				
 			case "3_8":
-				SelectWall("carpet", 8);
+				SelectProdukt("carpet", 8);
 				break;
 				
 			case "4_0":
-				SelectWall("hat", 0);
+				SelectProdukt("hat", 0);
 				break;
 				
 			case "4_1":
-				SelectWall("hat", 1);
+				SelectProdukt("hat", 1);
 				break;
 				
 			case "4_2":
-				SelectWall("hat", 2);
+				SelectProdukt("hat", 2);
 				break;
 				
 			case "4_3":
-				SelectWall("hat", 3);
+				SelectProdukt("hat", 3);
 				break;
 				
 			case "4_4":
-				SelectWall("hat", 4);
+				SelectProdukt("hat", 4);
 				break;
 				
 			case "4_5":
-				SelectWall("hat", 5);
+				SelectProdukt("hat", 5);
 				break;
 				
 			case "4_6":
-				SelectWall("hat", 6);
+				SelectProdukt("hat", 6);
 				break;
 				
 			case "4_7":
-				SelectWall("hat", 7);
+				SelectProdukt("hat", 7);
 				break;
 				
 			case "4_8":
-				SelectWall("hat", 8);
+				SelectProdukt("hat", 8);
 				break;
 				
 			case "5_0":
-				SelectWall("collar", 0);
+				SelectProdukt("collar", 0);
 				break;
 				
 			case "5_1":
-				SelectWall("collar", 1);
+				SelectProdukt("collar", 1);
 				break;
 				
 			case "5_2":
-				SelectWall("collar", 2);
+				SelectProdukt("collar", 2);
 				break;
 				
 			case "5_3":
-				SelectWall("collar", 3);
+				SelectProdukt("collar", 3);
 				break;
 				
 			case "5_4":
-				SelectWall("collar", 4);
+				SelectProdukt("collar", 4);
 				break;
 				
 			case "5_5":
-				SelectWall("collar", 5);
+				SelectProdukt("collar", 5);
 				break;
 				
 			case "5_6":
-				SelectWall("collar", 6);
+				SelectProdukt("collar", 6);
 				break;
 				
 			case "5_7":
-				SelectWall("collar", 7);
+				SelectProdukt("collar", 7);
 				break;
 				
 			case "5_8":
-				SelectWall("collar", 8);
+				SelectProdukt("collar", 8);
 				break;
 				
 			case "6_0":
-				SelectWall("catSkin", 0);
+				SelectProdukt("catSkin", 0);
 				break;
 				
 			case "6_1":
-				SelectWall("catSkin", 1);
+				SelectProdukt("catSkin", 1);
 				break;
 				
 			case "6_2":
-				SelectWall("catSkin", 2);
+				SelectProdukt("catSkin", 2);
 				break;
 				
 			case "6_3":
-				SelectWall("catSkin", 3);
+				SelectProdukt("catSkin", 3);
 				break;
 				
 			case "6_4":
-				SelectWall("catSkin", 4);
+				SelectProdukt("catSkin", 4);
 				break;
 				
 			case "6_5":
-				SelectWall("catSkin", 5);
+				SelectProdukt("catSkin", 5);
 				break;
 				
 			case "6_6":
-				SelectWall("catSkin", 6);
+				SelectProdukt("catSkin", 6);
 				break;
 				
 			case "6_7":
-				SelectWall("catSkin", 7);
+				SelectProdukt("catSkin", 7);
 				break;
 				
 			case "6_8":
-				SelectWall("catSkin", 8);
+				SelectProdukt("catSkin", 8);
 				break;
 				
 			case "7_0":
-				SelectWall("play", 0);
+				SelectProdukt("play", 0);
 				break;
 				
 			case "7_1":
-				SelectWall("play", 1);
+				SelectProdukt("play", 1);
 				break;
 				
 			case "7_2":
-				SelectWall("play", 2);
+				SelectProdukt("play", 2);
 				break;
 				
 			case "7_3":
-				SelectWall("play", 3);
+				SelectProdukt("play", 3);
 				break;
 				
 			case "7_4":
-				SelectWall("play", 4);
+				SelectProdukt("play", 4);
 				break;
 				
 			case "7_5":
-				SelectWall("play", 5);
+				SelectProdukt("play", 5);
 				break;
 				
 			case "7_6":
-				SelectWall("play", 6);
+				SelectProdukt("play", 6);
 				break;
 				
 			case "7_7":
-				SelectWall("play", 7);
+				SelectProdukt("play", 7);
 				break;
 				
 			case "7_8":
-				SelectWall("play", 8);
+				SelectProdukt("play", 8);
 				break;
 			
 		}
@@ -658,7 +658,7 @@ public class ShopScript : MonoBehaviour {
 	/// Previews an item: applies it, saves it as the current choice in PlayerPrefs even if not
 	/// owned, refreshes all tiles of that kind, and sets the item Buy will act on.
 	/// </summary>
-	void SelectWall(string _name, int _cnt){
+	void SelectProdukt(string _name, int _cnt){
 		//   стены
 		if(_name == "wall"){
 
@@ -762,9 +762,9 @@ public class ShopScript : MonoBehaviour {
 			PlayerPrefs.SetInt("collar", _cnt);					// —охранили выбор.
 			
 			
-			ProductCollar[] _ph = FindObjectsOfType(typeof(ProductCollar)) as ProductCollar[];
-			for(int i = 0; i < _ph.Length; i++){
-				_ph[i].SelectAndBay();
+			ProductCollar[] _pcl = FindObjectsOfType(typeof(ProductCollar)) as ProductCollar[];
+			for(int i = 0; i < _pcl.Length; i++){
+				_pcl[i].SelectAndBay();
 			}
 
 			
