@@ -341,8 +341,7 @@ public class ShopScript : MonoBehaviour {
 			// category.
 			case "buy1-b1":
 
-				SelectBay _sb = FindObjectOfType(typeof(SelectBay)) as SelectBay;
-				_sb.SelectBayCnt(0);
+				(FindObjectOfType(typeof(SelectBay)) as SelectBay).SelectBayCnt(0);
 
 				if(PlayerPrefs.HasKey("wall")){
 					ApplyBuy("wall", PlayerPrefs.GetInt("wall"));
@@ -351,8 +350,7 @@ public class ShopScript : MonoBehaviour {
 
 			case "buy1-b2":
 				
-				SelectBay _sb1 = FindObjectOfType(typeof(SelectBay)) as SelectBay;
-				_sb1.SelectBayCnt(1);
+				(FindObjectOfType(typeof(SelectBay)) as SelectBay).SelectBayCnt(1);
 				
 				if(PlayerPrefs.HasKey("floor")){
 					ApplyBuy("floor", PlayerPrefs.GetInt("floor"));
@@ -362,8 +360,7 @@ public class ShopScript : MonoBehaviour {
 
 			case "buy1-b3":
 				
-				SelectBay _sb2 = FindObjectOfType(typeof(SelectBay)) as SelectBay;
-				_sb2.SelectBayCnt(2);
+				(FindObjectOfType(typeof(SelectBay)) as SelectBay).SelectBayCnt(2);
 				
 				if(PlayerPrefs.HasKey("carpet")){
 					ApplyBuy("carpet", PlayerPrefs.GetInt("carpet"));
@@ -372,8 +369,7 @@ public class ShopScript : MonoBehaviour {
 
 			case "buy1-b4":
 				
-				SelectBay _sb3 = FindObjectOfType(typeof(SelectBay)) as SelectBay;
-				_sb3.SelectBayCnt(3);
+				(FindObjectOfType(typeof(SelectBay)) as SelectBay).SelectBayCnt(3);
 				
 				if(PlayerPrefs.HasKey("hat")){
 					ApplyBuy("hat", PlayerPrefs.GetInt("hat"));
@@ -382,8 +378,7 @@ public class ShopScript : MonoBehaviour {
 
 			case "buy1-b5":
 				
-				SelectBay _sb4 = FindObjectOfType(typeof(SelectBay)) as SelectBay;
-				_sb4.SelectBayCnt(4);
+				(FindObjectOfType(typeof(SelectBay)) as SelectBay).SelectBayCnt(4);
 				
 				if(PlayerPrefs.HasKey("collar")){
 					ApplyBuy("collar", PlayerPrefs.GetInt("collar"));
@@ -392,8 +387,7 @@ public class ShopScript : MonoBehaviour {
 
 			case "buy1-b6":
 				
-				SelectBay _sb5 = FindObjectOfType(typeof(SelectBay)) as SelectBay;
-				_sb5.SelectBayCnt(5);
+				(FindObjectOfType(typeof(SelectBay)) as SelectBay).SelectBayCnt(5);
 				
 				if(PlayerPrefs.HasKey("catSkin")){
 					ApplyBuy("catSkin", PlayerPrefs.GetInt("catSkin"));
@@ -402,8 +396,7 @@ public class ShopScript : MonoBehaviour {
 
 			case "buy1-b7":
 				
-				SelectBay _sb6 = FindObjectOfType(typeof(SelectBay)) as SelectBay;
-				_sb6.SelectBayCnt(6);
+				(FindObjectOfType(typeof(SelectBay)) as SelectBay).SelectBayCnt(6);
 				// The game page always refreshes for item 0, whatever was saved under "play".
 				ApplyBuy("play", 0);
 				break;
