@@ -34,9 +34,9 @@ public class MenuTxt : MonoBehaviour {
     }
 
     void LangSelect() {//выбор языка в меню
-        if (txt.ToString() != GuiTxt.None.ToString()) {
+        if (txt != GuiTxt.None) {
             // Any stored value other than "Ru" falls back to English.
-            if (ln.ToString() == "Ru") {
+            if (ln == "Ru") {
                 guiText.text = LT.SelectTxtRu(txt.ToString());
             }
             else {

@@ -21,7 +21,7 @@ public class ShopBtnPanel : MonoBehaviour
 				NGUITools.SetActive(pDisable[i], false);
 			}
 
-			NGUITools.SetActive(pEnable, (pEnable)? true : false);
+			NGUITools.SetActive(pEnable, pEnable != null);
 		}
 	}
 }
