@@ -164,9 +164,9 @@ public class BuyApply : MonoBehaviour
 			NGUITools.SetActive(dontMoney, true);
 		}
 		
-		// Runs on both paths. The key equals idGamePrefab + "Money", the one read above.
+		// Runs on both paths.
 		uilMoney.text = _money.ToString();
-		PlayerPrefs.SetInt("CossackRunerMoney", _money);
+		PlayerPrefs.SetInt(idGamePrefab + "Money", _money);
 	}
 	
 	public void ApplyBtn()
