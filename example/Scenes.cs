@@ -146,7 +146,7 @@ public static class Scenes
 
         SelectBay pages = Make("ShopPages", panel).AddComponent<SelectBay>();
         pages.shopPay = new GameObject[7];
-        for (int n = 1; n <= 7; n++)
+        for (int n = 1; n <= pages.shopPay.Length; n++)
         {
             GameObject page = pages.shopPay[n - 1] = Make("Page" + n, pages.gameObject);
             for (int i = 0; i < (n == 3 ? 6 : 3); i++)
@@ -246,7 +246,7 @@ public static class Scenes
         shop.lblMoney = Labelled("Price", "");
         shop.audioClip = new AudioClip { name = "NoMoneySound" };
         shop.wall = new BuyApply.Product[3];
-        for (int i = 0; i < 3; i++) shop.wall[i] = new BuyApply.Product { _go = Make("Wall" + i), _bumpMap = Art("wall" + i) };
+        for (int i = 0; i < shop.wall.Length; i++) shop.wall[i] = new BuyApply.Product { _go = Make("Wall" + i), _bumpMap = Art("wall" + i) };
         shop.floor = shop.carpet = shop.hat = shop.collar = shop.catSkin = shop.goPlay = new BuyApply.Product[0];
 
         GameObject scroll = Make("ScrollPanel");
@@ -257,7 +257,7 @@ public static class Scenes
         ItmAdd items = Make("Items").AddComponent<ItmAdd>();
         items.rootGrid = grid;
         items.item = new GameObject[3];
-        for (int i = 0; i < 3; i++)
+        for (int i = 0; i < items.item.Length; i++)
         {
             items.item[i] = Make("Item" + i);
             Engine.objects.Remove(items.item[i]);
