@@ -947,9 +947,9 @@ public class ShopScript : MonoBehaviour {
 				PlayerPrefs.SetString("payCarpet" + cntProdukt, "true");
 				
 				
-				ProductCarpet[] _pe = FindObjectsOfType(typeof(ProductCarpet)) as ProductCarpet[];
-				for(int i = 0; i < _pe.Length; i++){
-					_pe[i].SelectAndBay();
+				ProductCarpet[] _pc = FindObjectsOfType(typeof(ProductCarpet)) as ProductCarpet[];
+				for(int i = 0; i < _pc.Length; i++){
+					_pc[i].SelectAndBay();
 				}
 				
 				ApplyBuy("carpet", cntProdukt);
@@ -967,9 +967,9 @@ public class ShopScript : MonoBehaviour {
 				PlayerPrefs.SetString("payHat" + cntProdukt, "true");
 				
 				
-				ProductHat[] _pe = FindObjectsOfType(typeof(ProductHat)) as ProductHat[];
-				for(int i = 0; i < _pe.Length; i++){
-					_pe[i].SelectAndBay();
+				ProductHat[] _ph = FindObjectsOfType(typeof(ProductHat)) as ProductHat[];
+				for(int i = 0; i < _ph.Length; i++){
+					_ph[i].SelectAndBay();
 				}
 				
 				ApplyBuy("hat", cntProdukt);
@@ -986,9 +986,9 @@ public class ShopScript : MonoBehaviour {
 				PlayerPrefs.SetString("payCollar" + cntProdukt, "true");
 				
 				
-				ProductCollar[] _pe = FindObjectsOfType(typeof(ProductCollar)) as ProductCollar[];
-				for(int i = 0; i < _pe.Length; i++){
-					_pe[i].SelectAndBay();
+				ProductCollar[] _pcl = FindObjectsOfType(typeof(ProductCollar)) as ProductCollar[];
+				for(int i = 0; i < _pcl.Length; i++){
+					_pcl[i].SelectAndBay();
 				}
 				
 				ApplyBuy("collar", cntProdukt);
@@ -1006,9 +1006,9 @@ public class ShopScript : MonoBehaviour {
 				PlayerPrefs.SetString("payCatSkin" + cntProdukt, "true");
 				
 				
-				ProductSkin[] _pe = FindObjectsOfType(typeof(ProductSkin)) as ProductSkin[];
-				for(int i = 0; i < _pe.Length; i++){
-					_pe[i].SelectAndBay();
+				ProductSkin[] _ps = FindObjectsOfType(typeof(ProductSkin)) as ProductSkin[];
+				for(int i = 0; i < _ps.Length; i++){
+					_ps[i].SelectAndBay();
 				}
 				
 				ApplyBuy("catSkin", cntProdukt);
@@ -1028,9 +1028,9 @@ public class ShopScript : MonoBehaviour {
 				PlayerPrefs.SetString("play" + cntProdukt, "true");
 				
 				
-				ProductPlay[] _pe = FindObjectsOfType(typeof(ProductPlay)) as ProductPlay[];
-				for(int i = 0; i < _pe.Length; i++){
-					_pe[i].SelectAndBay();
+				ProductPlay[] _pp = FindObjectsOfType(typeof(ProductPlay)) as ProductPlay[];
+				for(int i = 0; i < _pp.Length; i++){
+					_pp[i].SelectAndBay();
 				}
 				
 				ApplyBuy("play", cntProdukt);
